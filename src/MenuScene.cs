@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class MenuScene : MonoBehaviour
+{
+    private void Awake()
+    {
+        // Creates GameManager from Resources only if none exists, so re-entering this scene keeps
+        // a single one.
+        if(GameObject.Find("GameManager") == null)
+        {
+            GameObject gameManagerObjec = Instantiate(Resources.Load("GameManager") as GameObject) as GameObject;
+            gameManagerObjec.name = "GameManager";
+        }
+    }
+}

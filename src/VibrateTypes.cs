@@ -1,0 +1,12 @@
+using UnityEngine;
+public enum VibrateTypes
+{
+	Selection,
+	Success,
+	Warning,
+	Failure,
+	LightImpact,
+	MediumImpact,
+	HeavyImpact,
+	LightMoveImpact
+}
