@@ -1,4 +1,4 @@
-using EventListener;
+using static EventListener;
 using native;
 using System.Collections.Generic;
 using UnityEngine;
