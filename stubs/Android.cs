@@ -12,7 +12,7 @@ namespace UnityEngine
         public AndroidJavaObject(string className) { this.className = className; }
 
         void Print(string method, object[] args) =>
-            Debug.Log("[android] " + className + "." + method + "(" + string.Join(", ", args.Select(a => a?.ToString())) + ")");
+            Debug.Log("[android] " + className + "." + method + (args == null ? "" : "(" + string.Join(", ", args.Select(a => a?.ToString())) + ")"));
 
         public void Call(string methodName, params object[] args) => Print(methodName, args);
 
@@ -33,7 +33,7 @@ namespace UnityEngine
         /// <summary>A static object field, such as UnityPlayer's currentActivity, is another such object.</summary>
         public T GetStatic<T>(string fieldName)
         {
-            Print(fieldName, new object[0]);
+            Print(fieldName, null);
             return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + fieldName) : default;
         }
     }

@@ -273,7 +273,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => Console.WriteLine(message);
+        public static void Log(object message) => Console.WriteLine(message ?? "Null");
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         public static void LogFormat(string format, params object[] args) => Console.WriteLine(format, args);
     }

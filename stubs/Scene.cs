@@ -109,7 +109,16 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1;
+        float level = 1;
+        public float volume
+        {
+            get => level;
+            set
+            {
+                level = value;
+                Debug.Log("[audio] " + name + " volume " + value);
+            }
+        }
         public bool isPlaying { get; private set; }
 
         public void Play()

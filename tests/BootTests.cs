@@ -1,8 +1,6 @@
-using System;
 using System.IO;
 using KnapsackModule;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // The stand-in engine is static, as Unity's is.
@@ -13,17 +11,7 @@ public class BootTests
     [Fact]
     public void MenuSceneBootsOneGameManagerThatLoadsTheConfig()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
-        Host.Reset(dir);
-        var prefab = new GameObject("GameManager", typeof(AudioSource));
-        prefab.SetActive(false);
-        foreach (var t in new[] { typeof(GameManager), typeof(NativeBridge), typeof(DataManager), typeof(SoundManager), typeof(UIManager) })
-            prefab.AddComponent(t);
-        prefab.GetComponent<SoundManager>().audioClipArr = new[] { new AudioClip(SoundName.button) };
-        Host.AddAsset("GameManager", prefab);
-        prefab.SetActive(true);
-
-        new GameObject("MenuScene", typeof(MenuScene));
+        string dir = Play.Start();
         new GameObject("MenuScene", typeof(MenuScene));
         Host.Frame();
 
@@ -32,7 +20,7 @@ public class BootTests
         Assert.True(File.Exists(Path.Combine(dir, "Json.json")));
         var gm = GameObject.Find("GameManager");
         Assert.Same(GameManager.instance.gameObject, gm);
-        UnityEngine.Object.Destroy(gm);
+        Object.Destroy(gm);
         Host.Frame();
         Assert.Null(GameObject.Find("GameManager"));
     }
