@@ -29,6 +29,11 @@ public class GameManager : MonoBehaviour
     {
     }
 
+    void Update()
+    {
+        OnQuitGame();
+    }
+
     void OnQuitGame()
     {
         if (Input.GetKeyDown(KeyCode.Escape))

@@ -40,7 +40,18 @@ public class NativeBridge : MonoBehaviour
         {
             Instance = this;
         }
-        nativeBridge = new BridgeAndroid();
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            nativeBridge = new BridgeAndroid();
+        }
+        else if (Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            nativeBridge = new BridgeIOS();
+        }
+        else
+        {
+            nativeBridge = new BridgePC();
+        }
         adverStrategy = 3;
         print("策略默认为 3 ："+ adverStrategy);
 

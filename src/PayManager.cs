@@ -36,7 +36,7 @@ public class PayManager : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("isorderCrash") == 1) {
             PlayerPrefs.SetInt("isorderCrash", 0);
-            PayManager._instance.orderSuccess("");
+            PayManager._instance.orderSuccess(PlayerPrefs.GetInt("cur_orderid") + "");
         }
 
     }

@@ -24,4 +24,16 @@ public class BootTests
         Host.Frame();
         Assert.Null(GameObject.Find("GameManager"));
     }
+
+    [Fact]
+    public void BackKeyQuitsAndDdolSavesTheQuitTime()
+    {
+        Play.Start();
+        Host.Frame();
+        Assert.False(Host.quit);
+        Host.PressKey(KeyCode.Escape);
+        Host.Frame();
+        Assert.True(Host.quit);
+        Assert.NotEqual("", PlayerPrefs.GetString("SetTime"));
+    }
 }

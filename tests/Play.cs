@@ -9,12 +9,17 @@ static class Play
 
     public static string NewFolder() => Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
 
-    public static string Start(string saveFolder = null)
+    /// <summary>As Program.Start, with room to set the host up before the scene is built, or the scene before its first frame.</summary>
+    public static string Start(string saveFolder = null, Action beforeBuild = null, Action beforeFrame = null)
     {
         saveFolder = saveFolder ?? NewFolder();
         Log = new StringWriter();
         Console.SetOut(Log);
-        Program.Start(saveFolder);
+        Host.Reset(saveFolder);
+        beforeBuild?.Invoke();
+        Program.Build();
+        beforeFrame?.Invoke();
+        Host.Frame();
         return saveFolder;
     }
 
