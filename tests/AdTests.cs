@@ -25,5 +25,27 @@ public class AdTests
 
         Assert.Equal(1, Play.Count("currentActivity.toastShow(你好, 1)"));
         Assert.Null(GameObject.Find("Canvas/AdDebugPanel(Clone)"));
+        Play.Send("Demo", "exitgame");
+        Assert.Equal(1, Play.Count("currentActivity.exitGame()"));
+        NativeBridge.Instance.startLevel("3");
+        Assert.Equal(1, Play.Count("UMGameAgent.startLevel(3)"));
+    }
+
+    [Fact]
+    public void TheDebugPanelsFailButtonCallsTheFailCallbackAndEveryAdOpensThePanel()
+    {
+        Play.Start();
+        bool failed = false;
+        NativeBridge.Instance.ShowInsertAd(null, () => failed = true);
+        Play.Send("Canvas/AdDebugPanel(Clone)", "OnButtonClick", "onAdFailed");
+        Assert.True(failed);
+        Assert.Null(GameObject.Find("Canvas/AdDebugPanel(Clone)"));
+
+        Play.Send("Demo", "showInsert");
+        Play.Send("Canvas/AdDebugPanel(Clone)", "OnButtonClick", "onAdShow");
+        Assert.Null(GameObject.Find("Canvas/AdDebugPanel(Clone)"));
+        Play.Send("Demo", "showBanner");
+        Assert.NotNull(GameObject.Find("Canvas/AdDebugPanel(Clone)"));
+        Assert.Equal(0, PlayerPrefs.GetInt("gooditme"));
     }
 }
