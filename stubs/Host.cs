@@ -79,12 +79,12 @@ namespace UnityEngine
             answers.ForEach(a => a());
 
             var behaviours = Live().ToList();
-            foreach (var mb in behaviours.Where(mb => !mb.started && Live().Contains(mb)))
+            foreach (var mb in behaviours.Where(mb => !mb.started && Runs(mb)))
             {
                 mb.started = true;
                 Send(mb, "Start");
             }
-            foreach (var mb in behaviours.Where(mb => mb.started && Live().Contains(mb))) Send(mb, "Update");
+            foreach (var mb in behaviours.Where(mb => mb.started && Runs(mb))) Send(mb, "Update");
             foreach (var invoke in invokes.Where(i => Time.time + 1e-6 >= i.due).ToList())
             {
                 invokes.Remove(invoke);
@@ -101,8 +101,9 @@ namespace UnityEngine
             Input.down.Clear();
         }
 
-        static IEnumerable<MonoBehaviour> Live() => scene.Where(g => g.activeInHierarchy)
-            .SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(mb => mb.enabled);
+        static bool Runs(MonoBehaviour mb) => !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy;
+
+        static IEnumerable<MonoBehaviour> Live() => scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(Runs);
 
         static void StepCoroutines(bool endOfFrame)
         {
