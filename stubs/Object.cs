@@ -38,8 +38,7 @@ namespace UnityEngine
             }
             foreach (var go in map.Values.OfType<GameObject>()) go.asset = false;
             copy.name = original.name + "(Clone)";
-            copy.transform.parent = parent;
-            Host.Wake(copy);
+            copy.transform.parent = parent; // setting the parent runs Awake on an active copy
             return (T)(Object)copy;
         }
 
