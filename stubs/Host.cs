@@ -27,7 +27,7 @@ namespace UnityEngine
         /// <summary>Empties the scene and the assets and starts the clock again, with PlayerPrefs from that folder.</summary>
         public static void Reset(string persistentDataPath)
         {
-            foreach (var go in scene.ToList()) DestroyNow(go);
+            foreach (var go in scene.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
             scene.Clear();
             assets.Clear();
             coroutines.Clear();
