@@ -51,7 +51,7 @@ public class AdDebug : MonoBehaviour
             case "onAdClose":
                 if (nativeBridge)
                 {
-                    nativeBridge.onAdShow("广告关闭");
+                    nativeBridge.onAdClose("广告关闭");
                 }
                 DestroyThis();
                 break;
