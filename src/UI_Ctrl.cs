@@ -23,7 +23,7 @@ public class UI_Ctrl : MonoBehaviour {
         Show();
         panel.color = new Color(1, 1, 1, 0);
 
-        panel.DOColor(new Color(0, 0, 0, 0), 0.3f);
+        panel.DOColor(new Color(0, 0, 0, 0.5f), 0.3f);
         scaleImg.transform.localScale = new Vector3(0, 0, 0);
         // The callback waits for the 0.3 s scale-in to finish.
         scaleImg.transform.DOScale(1, 0.3f).OnComplete(() => {
