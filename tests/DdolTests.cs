@@ -14,7 +14,7 @@ public class DdolTests
         Play.Start(dir);
         Assert.Equal(2, DDOL.instance.upgradeCount);
 
-        PlayerPrefs.SetInt("lateDay", DateTime.Now.Day % 28 + 1);
+        PlayerPrefs.SetInt("lateDay", int.Parse(DateTime.Now.AddDays(-1).ToString("yyyyMMdd")));
         Play.Start(dir);
         Assert.Equal(0, DDOL.instance.upgradeCount);
         Assert.Equal(0, PlayerPrefs.GetInt("upgradeCount"));

@@ -140,10 +140,12 @@ namespace ad
         /// </summary>
         private void AwardVideoCountReset()
         {
+            // 记录完整日期，不同月份的同一天也算新的一天
+            int today = int.Parse(System.DateTime.Now.ToString("yyyyMMdd"));
             #region 开启第一天后，重置次数
             if (PlayerPrefs.GetInt("lateDay") == 0)
             {
-                PlayerPrefs.SetInt("lateDay", System.DateTime.Now.Day);
+                PlayerPrefs.SetInt("lateDay", today);
                 upgradeCount = 0;
                 PlayerPrefs.SetInt("upgradeCount", upgradeCount);
                 diamondCount = 0;
@@ -152,7 +154,7 @@ namespace ad
             }
             #endregion
             #region 当前时间和上一次玩的时间是同一天吗(是同一天取上一次记录的，否则为0)
-            if (PlayerPrefs.GetInt("lateDay") == System.DateTime.Now.Day)
+            if (PlayerPrefs.GetInt("lateDay") == today)
             {
                 upgradeCount = PlayerPrefs.GetInt("upgradeCount", 0);
                 diamondCount = PlayerPrefs.GetInt("diamondCount", 0);               
@@ -165,7 +167,7 @@ namespace ad
                 PlayerPrefs.SetInt("diamondCount", diamondCount);
                 PlayerPrefs.SetInt("InviteComments", 1);
 
-                PlayerPrefs.SetInt("lateDay", System.DateTime.Now.Day);
+                PlayerPrefs.SetInt("lateDay", today);
             }
             #endregion
 
