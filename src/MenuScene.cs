@@ -8,7 +8,7 @@ public class MenuScene : MonoBehaviour
         // a single one.
         if(GameObject.Find("GameManager") == null)
         {
-            GameObject gameManagerObjec = Instantiate(Resources.Load("GameManager") as GameObject) as GameObject;
+            GameObject gameManagerObjec = Instantiate(Resources.Load("GameManager") as GameObject);
             gameManagerObjec.name = "GameManager";
         }
     }
