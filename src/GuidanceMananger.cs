@@ -120,8 +120,7 @@ public class GuidanceMananger : MonoBehaviour
         // give the width and height.
         float center_x = _corners[0].x + (_corners[3].x - _corners[0].x) / 2;//中心点x
         float center_y = _corners[0].y + (_corners[1].y - _corners[0].y) / 2;//中心点y
-        Vector3 temp = new Vector3(center_x, center_y, 0);
-        Vector2 center = WorldToCanvasPos(canvas, temp);
+        Vector2 center = WorldToCanvasPos(canvas, new Vector3(center_x, center_y, 0));
         int flag_x; //文字偏移正负
         if (center.x < 0)
             flag_x = -1;
