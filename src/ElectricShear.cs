@@ -91,7 +91,7 @@ public class ElectricShear : ItemBase
                 valuesMat[i].color = whiteColor;
             }
             EventListener.Dispatch("ChangeBg", false);
-            VibrateUtil.CancleVibrate();
+            VibrateUtil.CancelVibrate();
         }
     }
 
@@ -107,7 +107,7 @@ public class ElectricShear : ItemBase
         }
         EventListener.Dispatch("ChangeBg", false);
         SoundManager.instance.StopSound();
-        VibrateUtil.CancleVibrate();
+        VibrateUtil.CancelVibrate();
     }
 
     /// <summary>

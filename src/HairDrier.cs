@@ -33,7 +33,7 @@ public class HairDrier : ItemBase
             SetParticle(false);
             // Switching off always clears the background change, even when isChangeBg is false.
             EventListener.Dispatch("ChangeBg", false);
-            VibrateUtil.CancleVibrate();
+            VibrateUtil.CancelVibrate();
         }
     }
 
@@ -46,7 +46,7 @@ public class HairDrier : ItemBase
         SoundManager.instance.StopSound();
         SetParticle(false);
         EventListener.Dispatch("ChangeBg", false);
-        VibrateUtil.CancleVibrate();
+        VibrateUtil.CancelVibrate();
     }
 
     public void SetParticle(bool enable)

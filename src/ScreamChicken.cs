@@ -30,7 +30,7 @@ public class ScreamChicken : ItemBase
         SoundManager.instance.StopSound();
         SetParticle(false);
         EventListener.Dispatch("ChangeBg", false);
-        VibrateUtil.CancleVibrate();
+        VibrateUtil.CancelVibrate();
     }
 
     public void SetParticle(bool enable)

@@ -24,11 +24,11 @@ public static class VibrateUtil
     /// </summary>
     public static void Vibrate_1(int level)
     {
-        CancleVibrate();
+        CancelVibrate();
         vibrateCoroutine = runner.StartCoroutine(VibrateLoop(level));
     }
 
-    public static void CancleVibrate()
+    public static void CancelVibrate()
     {
         if (vibrateCoroutine != null && runner)
         {

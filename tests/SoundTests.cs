@@ -33,7 +33,7 @@ public class SoundTests
         Host.Wait(1);
         Assert.True(Play.Count("[vibrate]") > slow);
 
-        VibrateUtil.CancleVibrate();
+        VibrateUtil.CancelVibrate();
         Host.Wait(1);
         Assert.Equal(0, Play.Count("[vibrate]"));
     }
