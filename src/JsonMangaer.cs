@@ -11,9 +11,9 @@ public static class JsonMangaer
     /// <summary>
     /// Maps each element of the array under tabName to T. Throws if the Resources asset is missing.
     /// </summary>
-    public static T[] AnalysisJsonDataArray<T>(string fliePath, string tabName)
+    public static T[] AnalysisJsonDataArray<T>(string filePath, string tabName)
     {
-        TextAsset asset = Resources.Load<TextAsset>(fliePath);
+        TextAsset asset = Resources.Load<TextAsset>(filePath);
         JsonData jsonData = JsonMapper.ToObject<JsonData>(asset.text);//把读进来的Json解析成类
         T[] array = new T[jsonData[tabName].Count];//设置一个数组
         for (int i = 0; i < jsonData[tabName].Count; i++)//把JsonData的组条解析到Data 组件中去  

@@ -8,8 +8,8 @@ public class MenuScene : MonoBehaviour
         // a single one.
         if(GameObject.Find("GameManager") == null)
         {
-            GameObject gameManagerObjec = Instantiate(Resources.Load("GameManager") as GameObject);
-            gameManagerObjec.name = "GameManager";
+            GameObject gameManagerObject = Instantiate(Resources.Load("GameManager") as GameObject);
+            gameManagerObject.name = "GameManager";
         }
     }
 }

@@ -3,7 +3,7 @@ namespace native
     using UnityEngine;
 
     public class BridgeAndroid : IBridge {
-        private const string UNITY_CALSS_NAME = "com.unity3d.player.UnityPlayer";
+        private const string UNITY_CLASS_NAME = "com.unity3d.player.UnityPlayer";
         private const string UNITY_OBJECT_NAME = "currentActivity";
         private const string UMENG_GAME_CLASS = "com.umeng.analytics.game.UMGameAgent";
 
@@ -12,7 +12,7 @@ namespace native
 
         public BridgeAndroid()
         {
-            AndroidJavaClass unityPlayer =new AndroidJavaClass(UNITY_CALSS_NAME);
+            AndroidJavaClass unityPlayer =new AndroidJavaClass(UNITY_CLASS_NAME);
             if (unityPlayer == null)
             {
                 Debug.LogError("-------misatra---------Can't found android class: com.unity3d.player.UnityPlayer");
